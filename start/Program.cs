@@ -113,10 +113,9 @@ public static class Program {
 
 	static void MakeExit (Control control, Action yes) {
 		control.exitBtn = MakeButton ("exitBtn", () => control.ShowExitUI (false));
-		control.exitBd = Make ("exitBd");
+		control.exitBd = Make ("exitBd", null, false);
 		MakeButton ("yes", yes, control.exitBd);
 		MakeButton ("no", () => control.ShowExitUI (true), control.exitBd);
-		control.exitBd.SetActive (false);
 	}
 
 	static void MenuScene () {
@@ -160,14 +159,13 @@ public static class Program {
 			var name = Categories [i].ToLower ();
 			Make (Parts [i] + n, body).AddComponent<SpriteRenderer> ();
 			MakeToggle (name + "Tab" + n, menu, tabs, i == 0, Handler (girl, "MenuChange"));
-			var list = Make (name + "List" + n, items);
+			var list = Make (name + "List" + n, items, i == 0);
 			var group = list.AddComponent<ToggleGroup> ();
 			var sprites = new Sprite [Sizes [i]];
 			for (int k = 0; k < sprites.Length; k++) {
 				sprites [k] = new Sprite { name = name + n + "-" + k };
 				MakeToggle (sprites [k].name, list, group, k == 0, Handler (girl, Categories [i] + "On"));
 			}
-			list.SetActive (i == 0);
 			Set (girl, name + "List", list);
 			Set (girl, Sprites [i], sprites);
 		}
@@ -175,9 +173,8 @@ public static class Program {
 		Set (girl, "itemList", items);
 		var done = MakeButton ("doneBtn" + n, Handler (girl, "DoneChange"));
 		Set (girl, "doneBtn" + n, done);
-		var board = Make ("pointBd" + n);
+		var board = Make ("pointBd" + n, null, false);
 		Set (control, "result" + n + "Text", Make ("result" + n + "Text", board).AddComponent<TextMeshProUGUI> ());
-		board.SetActive (false);
 		Set (control, "Girl" + n, body);
 		Set (control, "GirlList" + n, lists);
 		Set (control, "doneBtn" + n, done);
