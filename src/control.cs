@@ -104,8 +104,9 @@ public class Control : MonoBehaviour {
 
 	void Update () {
 		// Pushed every frame, so the curtain animator follows tranState wherever a coroutine sets
-		// it.
-		curAnim.SetBool ("trans", tranState);
+		// it. A scene whose curtain was missing or hidden at Start has no animator to push to.
+		if (curAnim)
+			curAnim.SetBool ("trans", tranState);
 		if (SceneManager.GetActiveScene ().name == "MenuScene") {
 			if (girlbu) {
 				Girl1.transform.Translate (Vector3.right * 8 * Time.deltaTime);

@@ -62,6 +62,13 @@ public class GameTests {
 		Shown (true, "PlayBtn");
 		Assert.Equal (new Vector3 (-2.94f, -4.07f, 76), GameObject.Find ("Girl1").transform.position);
 		Assert.Equal (new Vector3 (3.59f, -4.02f, 76), GameObject.Find ("Girl2").transform.position);
+		// A menu whose curtain is hidden at Start slides them in all the same.
+		var menu = SceneManager.scenes ["MenuScene"];
+		SceneManager.scenes ["MenuScene"] = () => { menu (); GameObject.Find ("Curtain").SetActive (false); };
+		SceneManager.Load ("MenuScene");
+		for (int i = 0; i < 100; i++)
+			PlayerLoop.Frame ();
+		Assert.Equal (new Vector3 (-2.94f, -4.07f, 76), GameObject.Find ("Girl1").transform.position);
 	}
 
 	[Fact]
