@@ -64,8 +64,7 @@ public class Control : MonoBehaviour {
 		// A stored 1 means sound on and any other stored value means muted. With no key saved, the
 		// listener volume is left as it is.
 		if(PlayerPrefs.HasKey("GameSound")){
-			int ss = PlayerPrefs.GetInt("GameSound");
-			if(ss == 1){
+			if(PlayerPrefs.GetInt("GameSound") == 1){
 				AudioListener.volume = 1;
 			}else
 				AudioListener.volume = 0;
@@ -73,11 +72,10 @@ public class Control : MonoBehaviour {
 
 		if (SceneManager.GetActiveScene().name == "MenuScene") {
 			if(PlayerPrefs.HasKey("GameSound")){
-				int ss = PlayerPrefs.GetInt("GameSound");
-				if(ss == 1){
-					soundBtn.GetComponent <Toggle> ().isOn = true;
+				if(PlayerPrefs.GetInt("GameSound") == 1){
+					soundBtn.isOn = true;
 				}else
-					soundBtn.GetComponent <Toggle> ().isOn = false;
+					soundBtn.isOn = false;
 			}
 
 			// Starts the menu intro: the girls slide in, and the play button appears after 2
