@@ -85,7 +85,7 @@ public class Control : MonoBehaviour {
 			bannerView.Destroy ();
 		}
 
-		// theme is static, so it keeps the choice made in MenuScene across the scene load. When it
+		// theme is static, so it keeps the choice made in SelectScene across the scene load. When it
 		// is true, the player starts dressing girl1 and girl2's side is hidden.
 		if (SceneManager.GetActiveScene ().name == "GameScene") {
 			if (theme) {

@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// The jobs played through the start program as the player plays them. The engine state is static, so the
+// The game played through the start program as the player plays it. The engine state is static, so the
 // tests stay in this one class, which runs them one at a time.
 public class GameTests {
 	static readonly string Prefs = Path.Combine (Path.GetTempPath (), "dressup-tests.prefs");
